@@ -21,6 +21,7 @@ public class InstrumentTests {
 	[Fact]
 	public void StringPadPlaysTheFirstHeldButtonFromTheSecondUpward() {
 		Host.Open(1,6);
+		Host.Press(Host.Button(4,"StringCollider"));
 		Host.Press(Host.Button(4,"StringCollider6"));
 		Host.Press(Host.Button(4,"StringCollider4"));
 		Host.Press(Host.Pad1);

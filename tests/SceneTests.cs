@@ -43,6 +43,7 @@ public class SceneTests {
 		Host.Frames(8);
 		Assert.Equal("back on",Host.Tex("Back").mainTexture.name);
 		Assert.Equal(1f,Host.Obj("Back").transform.localScale.x);
+		Host.Frames(45);
 		Host.Press("Back");
 		Assert.True(Host.Frames(1));
 		Assert.Equal(0,Application.loadedLevel);
