@@ -8,9 +8,9 @@ public class CameraScreen : MonoBehaviour {
 	public Vector2 Scrin;//端末の画面サイズ
 	
 	// Use this for initialization
-	void Start () {
-		// Read once at start, so later resolution or orientation changes are not reflected in
-		// Scrin.
+	void Awake () {
+		// Read once on Awake, before any script's Start reads Scrin, so later resolution or
+		// orientation changes are not reflected in Scrin.
 		Scrin = new Vector2 ( Screen.width ,Screen.height);
 
 	}

@@ -87,6 +87,16 @@ public class PatternTests {
 		Transform anchor=Host.Obj("MainAnchor").transform;
 		Assert.Equal(1920f/1280f*1.21f,anchor.localScale.x,4);
 		Assert.Equal(new Vector3(1280f,720f,1f),anchor.GetComponent<BoxCollider>().size);
+		// Scripts start in no set order: the same layout when the camera's scripts start last.
+		Application.LoadLevel(1);
+		Host.Frames(1);
+		Transform camera=Host.Obj("Main Camera").transform;
+		Engine.roots.Remove(camera);
+		Engine.roots.Add(camera);
+		Host.Frames(1);
+		Assert.All(Clones("MainAnchor/Display/DisplayFrame"),t => Assert.Equal(9.6f,t.localScale.x,4));
+		Assert.Equal(new[]{240f,480f,720f,960f,1200f},Xs("MainAnchor/lade"));
+		Assert.Equal(new[]{120f,360f,600f,840f,1080f},Xs("MainAnchor/FretColliders"));
 	}
 
 	static Transform[] Clones(string path) {

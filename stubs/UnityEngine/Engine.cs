@@ -31,8 +31,8 @@ namespace UnityEngine {
 	}
 
 	/// <summary>
-	/// The player loop: one Frame runs Start once for each active script that has not started,
-	/// then FixedUpdate and Update of every active started script, then a pending level load.
+	/// The player loop: one Frame runs Awake, then Start, once for each active script that has not
+	/// started, then FixedUpdate and Update of every active started script, then a pending level load.
 	/// </summary>
 	public static class Engine {
 		public const float step=0.02f;
@@ -43,6 +43,12 @@ namespace UnityEngine {
 		/// Runs one frame; true when a level loaded at its end.
 		/// </summary>
 		public static bool Frame() {
+			foreach(MonoBehaviour s in Scripts()){
+				if(!s.awoken && s.gameObject.activeInHierarchy){
+					s.awoken=true;
+					s.Call("Awake");
+				}
+			}
 			foreach(MonoBehaviour s in Scripts()){
 				if(!s.started && s.gameObject.activeInHierarchy){
 					s.started=true;

@@ -38,6 +38,7 @@ namespace UnityEngine {
 	}
 
 	public class MonoBehaviour : Component {
+		internal bool awoken;
 		internal bool started;
 
 		public static void print(object message) { System.Console.WriteLine(message); }
@@ -136,7 +137,7 @@ namespace UnityEngine {
 				if(c is Transform){ continue; }
 				Component k=(Component)c.Clone();
 				k.gameObject=copy;
-				if(k is MonoBehaviour){ ((MonoBehaviour)k).started=false; }
+				if(k is MonoBehaviour){ ((MonoBehaviour)k).awoken=((MonoBehaviour)k).started=false; }
 				copy.components.Add(k);
 			}
 			foreach(Transform child in transform){
