@@ -28,7 +28,7 @@ public class EkvBar : MonoBehaviour {
 		
 		for(int i=0;i<V_num;i++){
 			V_child[i]=transform.GetChild(i).gameObject;
-			V_child[i].transform.localPosition=new Vector3(0f, + V_yscale*(0.5f+i) +V_dif*(i-1),0f);
+			V_child[i].transform.localPosition=new Vector3(0f, + V_yscale*(0.5f+i) +V_dif*i,0f);
 			V_child[i].transform.localScale=new Vector3(V_w/100f,V_yscale/100f,1f);
 			V_child[i].GetComponent<UITexture>().depth=V_dep;
 				}
