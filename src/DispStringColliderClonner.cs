@@ -14,20 +14,20 @@ public class DispStringColliderClonner : MonoBehaviour {
 		Width=GameObject.Find("Main Camera").GetComponent<CameraScreen>().Scrin.x/200f;
 		print(Screen.width);
 		print(GameObject.Find("Main Camera").GetComponent<Camera>().pixelWidth );
-		print(transform.GetComponent<UITexture>().width);
+		print(GetComponent<UITexture>().width);
 		foreach (Transform child in StringAnchor_obj.transform) {
 			Vector3 pos=new Vector3(0f,0f,0f);
 			GameObject obj1=Instantiate(Collider_obj, pos, Quaternion.identity) as GameObject;
 			// Parenting to the template's parent first makes the child's y land in the same space
 			// as the template.
-			obj1.gameObject.transform.parent=Collider_obj.transform.parent;
-			obj1.gameObject.transform.localPosition=new Vector3(0f,child.gameObject.transform.localPosition.y,0f);
+			obj1.transform.parent=Collider_obj.transform.parent;
+			obj1.transform.localPosition=new Vector3(0f,child.localPosition.y,0f);
 			// Reparenting keeps the world position, so the clone keeps the string's height under
 			// this object.
-			obj1.gameObject.transform.parent=transform.gameObject.transform;
-			obj1.gameObject.transform.localPosition=new Vector3(0f,obj1.gameObject.transform.localPosition.y,0f);
+			obj1.transform.parent=transform;
+			obj1.transform.localPosition=new Vector3(0f,obj1.transform.localPosition.y,0f);
 			// Scales with screen width, e.g. a 1920 px screen gives 1920/960*4.8 = 9.6.
-			obj1.gameObject.transform.localScale=new Vector3(GameObject.Find("Main Camera").GetComponent<CameraScreen>().Scrin.x/960f*4.8f,1f,1f);
+			obj1.transform.localScale=new Vector3(GameObject.Find("Main Camera").GetComponent<CameraScreen>().Scrin.x/960f*4.8f,1f,1f);
 			
 		}
 

@@ -34,7 +34,7 @@ public class Displey2 : MonoBehaviour {
 	void Start () {
 		Input.multiTouchEnabled=true;
 		for(int i=0;i<Num;i++){
-			Obj_p[i]=transform.gameObject.transform.GetChild(i).gameObject;
+			Obj_p[i]=transform.GetChild(i).gameObject;
 		}
 		for(int i=0;i<Num;i++){
 			Obj_hold[i]=null;

@@ -14,9 +14,9 @@ public class LadeClonnerScript : MonoBehaviour {
 		for(int i=1;i<6;i++){
 			Vector3 pos=new Vector3(0f,0f,0f);
 			GameObject obj1= Instantiate(Lade_obj,pos,Quaternion.identity) as GameObject;
-			obj1.gameObject.transform.parent=transform.gameObject.transform;
-			obj1.gameObject.transform.localPosition=new Vector3(Width/4*i,0f,0f);
-			obj1.gameObject.transform.localScale=new Vector3(1f,1f,1f);
+			obj1.transform.parent=transform;
+			obj1.transform.localPosition=new Vector3(Width/4*i,0f,0f);
+			obj1.transform.localScale=new Vector3(1f,1f,1f);
 		}
 
 		

@@ -18,8 +18,8 @@ public class PatternChanger : MonoBehaviour {
 		// once.
 		foreach (SwitcherModScript SSval in gameObject.GetComponentsInChildren<SwitcherModScript>()){
 			//ここで全てのV_Modを検知しステージを更新する
-			V_stage+=SSval.gameObject.GetComponent<SwitcherModScript>().V_mod;
-			SSval.gameObject.GetComponent<SwitcherModScript>().V_mod=0;
+			V_stage+=SSval.V_mod;
+			SSval.V_mod=0;
 		}
 		// Stage wraps around both ends of the six patterns.
 		if(V_stage>=V_massive_max){

@@ -139,7 +139,7 @@ public class PatternScript : MonoBehaviour
 
 			// Iterating a Transform walks its direct children only, so deeper descendants of lade
 			// keep their old texture.
-			foreach (Transform V_trans_child in V_obj.transform.transform.FindChild("lade")) 
+			foreach (Transform V_trans_child in V_obj.transform.FindChild("lade")) 
 
 			{ 
 
@@ -151,7 +151,7 @@ public class PatternScript : MonoBehaviour
 
 			// Each child of StringAnchor is a string group and each of its children a button whose
 			// first child is the highlight texture.
-			foreach (Transform V_trans_object in V_obj.transform.transform.FindChild("StringAnchor")) 
+			foreach (Transform V_trans_object in V_obj.transform.FindChild("StringAnchor")) 
 
 			{ 
 
@@ -241,11 +241,11 @@ public class PatternScript : MonoBehaviour
 
 			{ 
 
-				V_obj3.transform.GetComponent<Stringer>().String[V_count].audio.clip = Sounds1[V_count]; 
+				V_obj3.GetComponent<Stringer>().String[V_count].audio.clip = Sounds1[V_count]; 
 
 				// The button's first child also carries an AudioSource and gets the same clip as
 				// the button.
-				V_obj3.transform.GetComponent<Stringer>().String[V_count].transform.GetChild(0).audio.clip = Sounds1[V_count]; 
+				V_obj3.GetComponent<Stringer>().String[V_count].transform.GetChild(0).audio.clip = Sounds1[V_count]; 
 
 			} 
 
@@ -257,9 +257,9 @@ public class PatternScript : MonoBehaviour
 
 			{ 
 
-				V_obj3.transform.GetComponent<Stringer>().String[V_count].audio.clip = Sounds2[V_count]; 
+				V_obj3.GetComponent<Stringer>().String[V_count].audio.clip = Sounds2[V_count]; 
 
-				V_obj3.transform.GetComponent<Stringer>().String[V_count].transform.GetChild(0).audio.clip = Sounds2[V_count]; 
+				V_obj3.GetComponent<Stringer>().String[V_count].transform.GetChild(0).audio.clip = Sounds2[V_count]; 
 
 			} 
 
@@ -271,9 +271,9 @@ public class PatternScript : MonoBehaviour
 
 			{ 
 
-				V_obj3.transform.GetComponent<Stringer>().String[V_count].audio.clip = Sounds3[V_count]; 
+				V_obj3.GetComponent<Stringer>().String[V_count].audio.clip = Sounds3[V_count]; 
 
-				V_obj3.transform.GetComponent<Stringer>().String[V_count].transform.GetChild(0).audio.clip = Sounds3[V_count]; 
+				V_obj3.GetComponent<Stringer>().String[V_count].transform.GetChild(0).audio.clip = Sounds3[V_count]; 
 
 			} 
 
@@ -285,9 +285,9 @@ public class PatternScript : MonoBehaviour
 
 			{ 
 
-				V_obj3.transform.GetComponent<Stringer>().String[V_count].audio.clip = Sounds4[V_count]; 
+				V_obj3.GetComponent<Stringer>().String[V_count].audio.clip = Sounds4[V_count]; 
 
-				V_obj3.transform.GetComponent<Stringer>().String[V_count].transform.GetChild(0).audio.clip = Sounds4[V_count]; 
+				V_obj3.GetComponent<Stringer>().String[V_count].transform.GetChild(0).audio.clip = Sounds4[V_count]; 
 
 			} 
 
@@ -299,9 +299,9 @@ public class PatternScript : MonoBehaviour
 
 			{ 
 
-				V_obj3.transform.GetComponent<Stringer>().String[V_count].audio.clip = Sounds5[V_count]; 
+				V_obj3.GetComponent<Stringer>().String[V_count].audio.clip = Sounds5[V_count]; 
 
-				V_obj3.transform.GetComponent<Stringer>().String[V_count].transform.GetChild(0).audio.clip = Sounds5[V_count]; 
+				V_obj3.GetComponent<Stringer>().String[V_count].transform.GetChild(0).audio.clip = Sounds5[V_count]; 
 
 			} 
 
@@ -311,9 +311,9 @@ public class PatternScript : MonoBehaviour
 
 			{ 
 
-				V_obj3.transform.GetComponent<Stringer>().String[V_count].audio.clip = Sounds6[V_count]; 
+				V_obj3.GetComponent<Stringer>().String[V_count].audio.clip = Sounds6[V_count]; 
 
-				V_obj3.transform.GetComponent<Stringer>().String[V_count].transform.GetChild(0).audio.clip = Sounds6[V_count]; 
+				V_obj3.GetComponent<Stringer>().String[V_count].transform.GetChild(0).audio.clip = Sounds6[V_count]; 
 
 			} 
 

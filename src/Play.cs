@@ -15,7 +15,7 @@ public class Play : MonoBehaviour
 	{ 
 
 		// Keeps the screen on while playing, since touches alone may not count as activity.
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep; 
+		Screen.sleepTimeout = SleepTimeout.NeverSleep; 
 
 	} 
 

@@ -18,11 +18,11 @@ public class StringColliderClonner : MonoBehaviour
 
 			// Positioned under the template's parent first, then moved to this object keeping only
 			// x; y and z are reset to zero and scale to one.
-			V_obj_.gameObject.transform.parent = Collider_obj.transform.parent; 
-			V_obj_.gameObject.transform.localPosition = new Vector3(V_osit*(V_count+0.5f),0,0); 
-			V_obj_.gameObject.transform.parent = gameObject.transform; 
-			V_obj_.gameObject.transform.localPosition = new Vector3(V_obj_.gameObject.transform.localPosition.x,0,0); 
-			V_obj_.gameObject.transform.localScale= new Vector3(1,1,1); 
+			V_obj_.transform.parent = Collider_obj.transform.parent; 
+			V_obj_.transform.localPosition = new Vector3(V_osit*(V_count+0.5f),0,0); 
+			V_obj_.transform.parent = transform; 
+			V_obj_.transform.localPosition = new Vector3(V_obj_.transform.localPosition.x,0,0); 
+			V_obj_.transform.localScale= new Vector3(1,1,1); 
 		} 
 	} 
 	
