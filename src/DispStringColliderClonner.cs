@@ -9,15 +9,11 @@ public class DispStringColliderClonner : MonoBehaviour {
 
 	void Start () {
 		
-		float Width;
-		// Width is computed but not used below; only the per-clone scale reads Scrin again.
-		Width=GameObject.Find("Main Camera").GetComponent<CameraScreen>().Scrin.x/200f;
 		print(Screen.width);
 		print(GameObject.Find("Main Camera").GetComponent<Camera>().pixelWidth );
 		print(GetComponent<UITexture>().width);
 		foreach (Transform child in StringAnchor_obj.transform) {
-			Vector3 pos=new Vector3(0f,0f,0f);
-			GameObject obj1=Instantiate(Collider_obj, pos, Quaternion.identity) as GameObject;
+			GameObject obj1=Instantiate(Collider_obj, new Vector3(0f,0f,0f), Quaternion.identity) as GameObject;
 			// Parenting to the template's parent first makes the child's y land in the same space
 			// as the template.
 			obj1.transform.parent=Collider_obj.transform.parent;

@@ -183,9 +183,7 @@ public class Displey1 : MonoBehaviour {
 		}
 	}
 	private float Scr_dist(float Vx1,float Vy1,float Vx2,float Vy2){
-		float value;
-		value=Mathf.Pow(Mathf.Pow(Vx2-Vx1,2f)+Mathf.Pow(Vy2-Vy1,2f),0.5f);
-		return 	value;
+		return Mathf.Pow(Mathf.Pow(Vx2-Vx1,2f)+Mathf.Pow(Vy2-Vy1,2f),0.5f);
 	}
 	/// <summary>
 	/// Returns the distance to the nearest edge of a box of half-sizes V_dist_x by V_dist_y, capped

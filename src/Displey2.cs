@@ -233,9 +233,7 @@ public class Displey2 : MonoBehaviour {
 		SoundsUpdater();
 	}
 	private float Scr_dist(float Vx1,float Vy1,float Vx2,float Vy2){
-		float value;
-		value=Mathf.Pow(Mathf.Pow(Vx2-Vx1,2f)+Mathf.Pow(Vy2-Vy1,2f),0.5f);
-		return 	value;
+		return Mathf.Pow(Mathf.Pow(Vx2-Vx1,2f)+Mathf.Pow(Vy2-Vy1,2f),0.5f);
 	}
 	private float Scr_dist_scale(float Vx,float Vy,float V_dist_x,float V_dist_y){
 		float value;

@@ -12,9 +12,7 @@ public class StringColliderClonner : MonoBehaviour
 		// Five clones, centred at 0.5, 1.5 up to 4.5 cells.
 		for (int V_count = 0; V_count<9-4; V_count++) 
 		{ 
-			Vector3 V_vec = new Vector3(0,0,0); 
-
-			GameObject V_obj_ = Instantiate(Collider_obj,V_vec,Quaternion.identity) as GameObject; 
+			GameObject V_obj_ = Instantiate(Collider_obj,new Vector3(0,0,0),Quaternion.identity) as GameObject; 
 
 			// Positioned under the template's parent first, then moved to this object keeping only
 			// x; y and z are reset to zero and scale to one.
