@@ -167,12 +167,12 @@ public class Displey2 : MonoBehaviour {
 	void Scr_touch(float Vx,float Vy){
 		isPressed=true;
 		SoundsUpdater();
-		bool Search=false;
+		bool isFound=false;
 		for(int i=0;i<Num;i++){
 			//どれかのコライダーに触れたか
 			//距離が125以下遠いグリグリじゃなかった
 			if((Scr_dist(Vx,Vy,Obj_p[i].transform.localPosition.x,Obj_p[i].transform.localPosition.y)<125)&&(Obj_p[i].GetComponent<UITexture>().alpha>0.9f)){
-				Search=true;
+				isFound=true;
 				Obj_p[i].transform.localPosition=new Vector3(Vx,Vy,0f);
 				// Marker size shrinks near the pad edge; e.g. at (0,0) it is min(270,250)=250,
 				// capped to 150, so scale 1.5.
@@ -185,7 +185,7 @@ public class Displey2 : MonoBehaviour {
 
 			}
 		}
-		if(Search==false){
+		if(isFound==false){
 			//とおいコライダーを探す
 			for(int i=0;i<Num;i++){
 				// Parked markers (x below -500) are free; the first one takes the new touch.

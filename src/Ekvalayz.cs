@@ -19,42 +19,42 @@ public class Ekvalayz : MonoBehaviour {
 	}
 
 	void Update () {
-		float V_fath=0f;
+		float V_norm=0f;
 
 		// Both channels are summed; numSamples must be a power of two for Unity's spectrum call.
 		numberleft = AudioListener.GetSpectrumData(numSamples, 0, FFTWindow.BlackmanHarris);
 	    numberright = AudioListener.GetSpectrumData(numSamples, 1, FFTWindow.BlackmanHarris);
 		for(int i=0;i<numSamples;i++){
 			// Weighting by i cubed strongly favours higher bins over low ones.
-			V_fath+=(numberleft[i]+numberright[i])*Mathf.Pow(i,3);
+			V_norm+=(numberleft[i]+numberright[i])*Mathf.Pow(i,3);
 		}
 
 		//処理
 		//スイング
-		if(V_fath>numSamples){
-			V_fath=numSamples/V_fath;}
+		if(V_norm>numSamples){
+			V_norm=numSamples/V_norm;}
 		else
 		{
-			V_fath=1;
+			V_norm=1;
 		}
 		for(int i=0;i<Num_bars;i++){
-			float V_valeau=0f;
+			float V_value=0f;
 			// Integer division drops leftover bins, e.g. 64 samples over 5 bars uses 12 each and
 			// ignores the last 4.
-			int V_spectr=numSamples/Num_bars;
-			for(int j=0;j<V_spectr;j++){
-				V_valeau+=(numberleft[i*V_spectr+j]+numberright[i*V_spectr+j])*Mathf.Pow(i*V_spectr+j,3f);
+			int V_bins=numSamples/Num_bars;
+			for(int j=0;j<V_bins;j++){
+				V_value+=(numberleft[i*V_bins+j]+numberright[i*V_bins+j])*Mathf.Pow(i*V_bins+j,3f);
 			}
-			V_valeau=V_valeau*(V_fath/Num_bars);
-			if(V_valeau>1){V_valeau=1f;}
+			V_value=V_value*(V_norm/Num_bars);
+			if(V_value>1){V_value=1f;}
 			// Bars rise at once but fall at most 0.05 per frame.
-			if(V_valeau>Obj_bars.transform.GetChild(i).GetComponent<EkvBar>().V_value){
-				Obj_bars.transform.GetChild(i).GetComponent<EkvBar>().V_value=V_valeau;}
+			if(V_value>Obj_bars.transform.GetChild(i).GetComponent<EkvBar>().V_value){
+				Obj_bars.transform.GetChild(i).GetComponent<EkvBar>().V_value=V_value;}
 			else{
-				if(Obj_bars.transform.GetChild(i).GetComponent<EkvBar>().V_value-V_valeau>V_div){
+				if(Obj_bars.transform.GetChild(i).GetComponent<EkvBar>().V_value-V_value>V_div){
 					Obj_bars.transform.GetChild(i).GetComponent<EkvBar>().V_value-=V_div;}
 				else{
-					Obj_bars.transform.GetChild(i).GetComponent<EkvBar>().V_value=V_valeau;
+					Obj_bars.transform.GetChild(i).GetComponent<EkvBar>().V_value=V_value;
 				}
 			}
 			

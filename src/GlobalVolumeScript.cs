@@ -16,7 +16,7 @@ public class GlobalVolumeScript : MonoBehaviour {
 	public bool isYFixed;
 
 
-	bool Mute;
+	bool isSoundOn;
 
 
 	float V_x;
@@ -46,9 +46,9 @@ public class GlobalVolumeScript : MonoBehaviour {
     void Scr_GlobalVolume_update(){
 		// Exponent 2.72 gives a curved response: slider 0.5 gives about 0.15.
 		Volume=Mathf.Pow(Obj_slider.GetComponent<UISlider>().value,2.72f);
-		Mute=Obj_mute.GetComponent<GlobalVolumeMuteScript>().V_mute;
+		isSoundOn=Obj_mute.GetComponent<GlobalVolumeMuteScript>().V_mute;
 		// Mute overrides the slider every frame.
-		if(Mute==false){
+		if(isSoundOn==false){
 			Volume=0;
 		}
 

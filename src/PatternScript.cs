@@ -67,9 +67,9 @@ public class PatternScript : MonoBehaviour
 
  
 
-	private GameObject V_obj; 
+	private GameObject Obj_anchor; 
 
-	private GameObject V_obj2; 
+	private GameObject Obj_bg; 
 
  
 
@@ -83,9 +83,9 @@ public class PatternScript : MonoBehaviour
 
 		// Cached once in Start, so these objects must already exist in the scene when it loads;
 		// Find does not see inactive objects.
-		V_obj = GameObject.Find ("MainAnchor"); 
+		Obj_anchor = GameObject.Find ("MainAnchor"); 
 
-		V_obj2 = GameObject.Find ("BG_texture"); 
+		Obj_bg = GameObject.Find ("BG_texture"); 
 
 	} 
 
@@ -125,21 +125,21 @@ public class PatternScript : MonoBehaviour
 
  
 
-			V_obj.GetComponent<UITexture> ().mainTexture = BackTexture; 
+			Obj_anchor.GetComponent<UITexture> ().mainTexture = BackTexture; 
 
  
 
-			V_obj2.GetComponent<UITexture> ().mainTexture = BackTexture; 
+			Obj_bg.GetComponent<UITexture> ().mainTexture = BackTexture; 
 
  
 
-			V_obj.transform.FindChild("lade").GetComponent<UITexture> ().mainTexture = LadeTexture; 
+			Obj_anchor.transform.FindChild("lade").GetComponent<UITexture> ().mainTexture = LadeTexture; 
 
  
 
 			// Iterating a Transform walks its direct children only, so deeper descendants of lade
 			// keep their old texture.
-			foreach (Transform V_trans_child in V_obj.transform.FindChild("lade")) 
+			foreach (Transform V_trans_child in Obj_anchor.transform.FindChild("lade")) 
 
 			{ 
 
@@ -151,7 +151,7 @@ public class PatternScript : MonoBehaviour
 
 			// Each child of StringAnchor is a string group and each of its children a button whose
 			// first child is the highlight texture.
-			foreach (Transform V_trans_object in V_obj.transform.FindChild("StringAnchor")) 
+			foreach (Transform V_trans_object in Obj_anchor.transform.FindChild("StringAnchor")) 
 
 			{ 
 
@@ -229,9 +229,9 @@ public class PatternScript : MonoBehaviour
 
  
 
-			GameObject V_obj3; 
+			GameObject Obj_string; 
 
-			V_obj3 = V_obj.transform.FindChild("StringAnchor").FindChild("String1").gameObject; 
+			Obj_string = Obj_anchor.transform.FindChild("StringAnchor").FindChild("String1").gameObject; 
 
  
 
@@ -241,79 +241,79 @@ public class PatternScript : MonoBehaviour
 
 			{ 
 
-				V_obj3.GetComponent<Stringer>().String[V_count].audio.clip = Sounds1[V_count]; 
+				Obj_string.GetComponent<Stringer>().String[V_count].audio.clip = Sounds1[V_count]; 
 
 				// The button's first child also carries an AudioSource and gets the same clip as
 				// the button.
-				V_obj3.GetComponent<Stringer>().String[V_count].transform.GetChild(0).audio.clip = Sounds1[V_count]; 
+				Obj_string.GetComponent<Stringer>().String[V_count].transform.GetChild(0).audio.clip = Sounds1[V_count]; 
 
 			} 
 
  
 
-			V_obj3 = V_obj.transform.FindChild("StringAnchor").FindChild("String2").gameObject; 
+			Obj_string = Obj_anchor.transform.FindChild("StringAnchor").FindChild("String2").gameObject; 
 
 			for (int V_count = 0; V_count < 6; V_count++) 
 
 			{ 
 
-				V_obj3.GetComponent<Stringer>().String[V_count].audio.clip = Sounds2[V_count]; 
+				Obj_string.GetComponent<Stringer>().String[V_count].audio.clip = Sounds2[V_count]; 
 
-				V_obj3.GetComponent<Stringer>().String[V_count].transform.GetChild(0).audio.clip = Sounds2[V_count]; 
+				Obj_string.GetComponent<Stringer>().String[V_count].transform.GetChild(0).audio.clip = Sounds2[V_count]; 
 
 			} 
 
 			 
 
-			V_obj3 = V_obj.transform.FindChild("StringAnchor").FindChild("String3").gameObject; 
+			Obj_string = Obj_anchor.transform.FindChild("StringAnchor").FindChild("String3").gameObject; 
 
 			for (int V_count = 0; V_count < 6; V_count++) 
 
 			{ 
 
-				V_obj3.GetComponent<Stringer>().String[V_count].audio.clip = Sounds3[V_count]; 
+				Obj_string.GetComponent<Stringer>().String[V_count].audio.clip = Sounds3[V_count]; 
 
-				V_obj3.GetComponent<Stringer>().String[V_count].transform.GetChild(0).audio.clip = Sounds3[V_count]; 
+				Obj_string.GetComponent<Stringer>().String[V_count].transform.GetChild(0).audio.clip = Sounds3[V_count]; 
 
 			} 
 
 			 
 
-			V_obj3 = V_obj.transform.FindChild("StringAnchor").FindChild("String4").gameObject; 
+			Obj_string = Obj_anchor.transform.FindChild("StringAnchor").FindChild("String4").gameObject; 
 
 			for (int V_count = 0; V_count < 6; V_count++) 
 
 			{ 
 
-				V_obj3.GetComponent<Stringer>().String[V_count].audio.clip = Sounds4[V_count]; 
+				Obj_string.GetComponent<Stringer>().String[V_count].audio.clip = Sounds4[V_count]; 
 
-				V_obj3.GetComponent<Stringer>().String[V_count].transform.GetChild(0).audio.clip = Sounds4[V_count]; 
+				Obj_string.GetComponent<Stringer>().String[V_count].transform.GetChild(0).audio.clip = Sounds4[V_count]; 
 
 			} 
 
  
 
-			V_obj3 = V_obj.transform.FindChild("StringAnchor").FindChild("String5").gameObject; 
+			Obj_string = Obj_anchor.transform.FindChild("StringAnchor").FindChild("String5").gameObject; 
 
 			for (int V_count = 0; V_count < 6; V_count++) 
 
 			{ 
 
-				V_obj3.GetComponent<Stringer>().String[V_count].audio.clip = Sounds5[V_count]; 
+				Obj_string.GetComponent<Stringer>().String[V_count].audio.clip = Sounds5[V_count]; 
 
-				V_obj3.GetComponent<Stringer>().String[V_count].transform.GetChild(0).audio.clip = Sounds5[V_count]; 
+				Obj_string.GetComponent<Stringer>().String[V_count].transform.GetChild(0).audio.clip = Sounds5[V_count]; 
 
 			} 
 
-			V_obj3 = V_obj.transform.FindChild("StringAnchor").FindChild("String6").gameObject; 
+			Obj_string = Obj_anchor.transform.FindChild("StringAnchor").FindChild("String6").gameObject; 
 
 			for (int V_count = 0; V_count < 6; V_count++) 
 
 			{ 
 
-				V_obj3.GetComponent<Stringer>().String[V_count].audio.clip = Sounds6[V_count]; 
+				Obj_string.GetComponent<Stringer>().String[V_count].audio.clip = Sounds6[V_count]; 
 
-				V_obj3.GetComponent<Stringer>().String[V_count].transform.GetChild(0).audio.clip = Sounds6[V_count]; 
+				Obj_string.GetComponent<Stringer>().String[V_count].transform.GetChild(0).audio.clip = Sounds6[V_count]; 
 
 			} 
 
