@@ -10,7 +10,7 @@ public class StringColliderClonner : MonoBehaviour
 		float V_cell = GameObject.Find("Main Camera").GetComponent<CameraScreen>().Scrin.x/2/4; 
 
 		// Five clones, centred at 0.5, 1.5 up to 4.5 cells.
-		for (int V_count = 0; V_count<9-4; V_count++) 
+		for (int V_count = 0; V_count<5; V_count++) 
 		{ 
 			GameObject V_clone = Instantiate(Collider_obj,new Vector3(0,0,0),Quaternion.identity) as GameObject; 
 
